@@ -40,8 +40,8 @@ public HospitalsAdminAppService(IHospitalsRepository hospitalsRepository, Hospit
             var model =(await _hospitalsRepository.GetListAsync(x =>x.Id==id)).FirstOrDefault();
             if(model==null)
             {
-                // An unknown id returns this status with Data left null. No exception is thrown.
-                response.Status=XTime.Enum.ResponseStatus.RlevacDuplicate;
+                // An unknown id returns NotFooundData with Data left null. No exception is thrown.
+                response.Status=XTime.Enum.ResponseStatus.NotFooundData;
                 return response;
             }
             response.Data = ObjectMapper.Map<Hospitals, HospitalsDto>(model);

@@ -1,0 +1,5 @@
+namespace QuaviNia.XTime.Hospital.Admin.Dtos;
+
+public class DepartmentsCreateResponseDto : DepartmentsDto
+{
+}

@@ -1,0 +1,6 @@
+namespace QuaviNia.XTime.Hospital.Admin.Dtos;
+
+public class DoctorsDeleteResponseDto
+{
+    public bool Result { get; set; }
+}

@@ -1,0 +1,19 @@
+namespace QuaviNia.XTime.Hospital.Admin.Dtos;
+
+public class DoctorsPageDto
+{
+    public Guid Id { get; set; }
+    public string Name { get; set; }
+    public string Code { get; set; }
+    public string PositionalTitle { get; set; }
+    public Guid DepartmentId { get; set; }
+    public string DepartmentName { get; set; }
+    public int AppointmentType { get; set; }
+    public string Avator { get; set; }
+    public int EducationType { get; set; }
+    public string Mobile { get; set; }
+    public int Status { get; set; }
+    public int Sort { get; set; }
+    public int ConsultationCount { get; set; }
+    public DateTime CreateDate { get; set; }
+}

@@ -1,0 +1,11 @@
+namespace QuaviNia.XTime.Hospital.Hospital.Dtos;
+
+public class DepartmentsCreateDto
+{
+    public Guid HospitalId { get; set; }
+    public string Name { get; set; }
+    public string Icon { get; set; }
+    public string Synopsis { get; set; }
+    public int Status { get; set; }
+    public int Sort { get; set; }
+}

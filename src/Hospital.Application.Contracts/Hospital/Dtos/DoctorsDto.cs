@@ -1,0 +1,6 @@
+namespace QuaviNia.XTime.Hospital.Hospital.Dtos;
+
+public class DoctorsDto : DoctorsCreateDto
+{
+    public Guid Id { get; set; }
+}

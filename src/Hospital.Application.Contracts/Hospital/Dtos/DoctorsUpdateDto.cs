@@ -1,0 +1,5 @@
+namespace QuaviNia.XTime.Hospital.Hospital.Dtos;
+
+public class DoctorsUpdateDto : DoctorsCreateDto
+{
+}

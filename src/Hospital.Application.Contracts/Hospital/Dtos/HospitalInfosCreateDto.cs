@@ -1,0 +1,6 @@
+namespace QuaviNia.XTime.Hospital.Hospital.Dtos;
+
+public class HospitalInfosCreateDto : HospitalInfosUpdateDto
+{
+    public Guid HospitalId { get; set; }
+}

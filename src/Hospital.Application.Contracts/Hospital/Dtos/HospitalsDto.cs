@@ -1,0 +1,6 @@
+namespace QuaviNia.XTime.Hospital.Hospital.Dtos;
+
+public class HospitalsDto : HospitalsCreateDto
+{
+    public Guid Id { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace QuaviNia.XTime.Hospital.Localization;
+
+public class HospitalResource
+{
+}

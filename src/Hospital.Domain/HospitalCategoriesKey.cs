@@ -1,0 +1,7 @@
+namespace QuaviNia.XTime.Hospital.Hospital;
+
+public class HospitalCategoriesKey
+{
+    public Guid HospitalId { get; set; }
+    public Guid CategoryId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace QuaviNia.XTime.Hospital.Hospital;
+
+public class HospitalInfosKey
+{
+    public Guid HospitalId { get; set; }
+}

@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.Hospital.Hospital;
+
+public interface IHospitalInfosRepository : IRepository<HospitalInfos>
+{
+}
