@@ -1,8 +1,7 @@
 namespace QuaviNia.XTime.Hospital.Admin.Dtos;
 
-public class DoctorsDto : DoctorsCreateDto
+public class DoctorsDto : Hospital.Dtos.DoctorsDto
 {
-    public Guid Id { get; set; }
-    public int ConsultationCount { get; set; }
-    public DateTime CreateDate { get; set; }
+    public string Content { get; set; }
+    public string Config { get; set; }
 }

@@ -1,21 +1,5 @@
 namespace QuaviNia.XTime.Hospital.Admin.Dtos;
 
-public class HospitalsPageDto
+public class HospitalsPageDto : Hospital.Dtos.HospitalsDto
 {
-    public Guid Id { get; set; }
-    public Guid ChannelId { get; set; }
-    public Guid SiteId { get; set; }
-    public string Name { get; set; }
-    public string Code { get; set; }
-    public string Logo { get; set; }
-    public string Synopsis { get; set; }
-    public string Contacts { get; set; }
-    public string ContactMobile { get; set; }
-    public string ContactEmail { get; set; }
-    public int Level { get; set; }
-    public int Nature { get; set; }
-    public int ProvinceId { get; set; }
-    public int CityId { get; set; }
-    public int CountyId { get; set; }
-    public int Sort { get; set; }
 }
