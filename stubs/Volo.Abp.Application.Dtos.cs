@@ -3,11 +3,6 @@ using Volo.Abp.Application.Dtos;
 
 namespace Volo.Abp.Application.Dtos
 {
-    public class EntityDto<TKey>
-    {
-        public TKey Id { get; set; }
-    }
-
     public interface IPagedResultRequest
     {
         int SkipCount { get; set; }
