@@ -13,6 +13,7 @@ using Volo.Abp.Domain.Repositories;
 using Volo.Abp.Linq;
 using Volo.Abp.Modularity;
 using Volo.Abp.ObjectMapping;
+using Volo.Abp.Uow;
 
 namespace Volo.Abp.Application.Services
 {
@@ -36,6 +37,7 @@ namespace Volo.Abp.Application.Services
         protected Type ObjectMapperContext { get; set; }
         protected IObjectMapper ObjectMapper => LazyServiceProvider.LazyGetRequiredService<IObjectMapper>();
         protected IAsyncQueryableExecuter AsyncExecuter => LazyServiceProvider.LazyGetRequiredService<IAsyncQueryableExecuter>();
+        protected IUnitOfWork CurrentUnitOfWork => LazyServiceProvider.LazyGetRequiredService<IUnitOfWork>();
 
         /// <summary>
         /// A policy name is a permission name; an empty name lets everyone through.

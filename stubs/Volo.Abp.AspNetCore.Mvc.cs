@@ -23,6 +23,7 @@ using Volo.Abp.Application.Services;
 using Volo.Abp.Authorization;
 using Volo.Abp.Domain.Entities;
 using Volo.Abp.Modularity;
+using Volo.Abp.Uow;
 
 namespace Volo.Abp.Authorization
 {
@@ -45,6 +46,7 @@ namespace Volo.Abp.AspNetCore.Mvc
                 {
                     options.Conventions.Add(new AbpServiceConvention());
                     options.Filters.Add(new AbpExceptionFilter());
+                    options.Filters.Add(new UnitOfWorkFilter());
                 })
                 .ConfigureApplicationPartManager(manager => manager.FeatureProviders.Add(new AbpAppServiceControllerFeatureProvider()));
             context.Services.Replace(ServiceDescriptor.Transient<IControllerActivator, ServiceBasedControllerActivator>());

@@ -1,5 +1,5 @@
 // Stand-in for Volo.Abp.EntityFrameworkCore and Volo.Abp.Uow (not served here): repositories over a
-// DbContext that save each write at once, the async query executer and the unit of work attribute.
+// DbContext that save each write at once, the async query executer and the request's unit of work.
 using System.Linq.Expressions;
 using Microsoft.AspNetCore.Mvc.Filters;
 using Microsoft.EntityFrameworkCore;
@@ -89,19 +89,46 @@ namespace Volo.Abp.Linq
 
 namespace Volo.Abp.Uow
 {
+    public interface IUnitOfWork
+    {
+        Task RollbackAsync();
+    }
+
     /// <summary>
-    /// Runs the marked action inside one transaction of the request's DbContext; it commits unless
-    /// an exception leaves the action.
+    /// The request's unit of work: the transaction that UnitOfWorkFilter began on its DbContext.
+    /// </summary>
+    public class UnitOfWork : IUnitOfWork, IScopedDependency
+    {
+        private readonly DbContext _dbContext;
+
+        public UnitOfWork(DbContext dbContext)
+        {
+            _dbContext = dbContext;
+        }
+
+        public Task RollbackAsync() => _dbContext.Database.RollbackTransactionAsync();
+    }
+
+    /// <summary>
+    /// Application service actions run in a unit of work already; the attribute only marks one.
     /// </summary>
     [AttributeUsage(AttributeTargets.Method)]
-    public class UnitOfWorkAttribute : Attribute, IAsyncActionFilter
+    public class UnitOfWorkAttribute : Attribute
+    {
+    }
+
+    /// <summary>
+    /// Runs every action inside one transaction of the request's DbContext; it commits unless an
+    /// exception leaves the action or the action rolled the unit of work back.
+    /// </summary>
+    public class UnitOfWorkFilter : IAsyncActionFilter
     {
         public async Task OnActionExecutionAsync(ActionExecutingContext context, ActionExecutionDelegate next)
         {
-            var dbContext = context.HttpContext.RequestServices.GetRequiredService<DbContext>();
-            await using var transaction = await dbContext.Database.BeginTransactionAsync();
+            var database = context.HttpContext.RequestServices.GetRequiredService<DbContext>().Database;
+            await using var transaction = await database.BeginTransactionAsync();
             var executed = await next();
-            if (executed.Exception == null || executed.ExceptionHandled)
+            if ((executed.Exception == null || executed.ExceptionHandled) && database.CurrentTransaction == transaction)
             {
                 await transaction.CommitAsync();
             }

@@ -26,6 +26,11 @@ public class HospitalsAdminTests : ApiTest
         Assert.Equal(id, Id(page.GetProperty("items")[0]));
         Assert.Equal(2, (await Admin(HttpMethod.Get, "hospitals-admin/page?keyword=City&pageSize=1")).GetProperty("totalCount").GetInt32());
         Assert.Equal(0, (await Admin(HttpMethod.Get, "hospitals-admin/page?keyword=Clinic&level=2")).GetProperty("totalCount").GetInt32());
+        Assert.Equal(0, (await Admin(HttpMethod.Get, $"hospitals-admin/page?categoryId={Guid.NewGuid()}")).GetProperty("totalCount").GetInt32());
+
+        var twiceLinked = await Json(HttpMethod.Post, "hospitals-admin", new { name = "Twice Linked", categoryIdList = new[] { c1, c1 } });
+        Assert.NotEqual(1, twiceLinked.GetProperty("status").GetInt32());
+        Assert.Equal(0, (await Admin(HttpMethod.Get, "hospitals-admin/page?keyword=Twice")).GetProperty("totalCount").GetInt32());
 
         await Admin(HttpMethod.Post, "departments-admin", new { name = "Cardiology", hospitalId = id });
         await Admin(HttpMethod.Delete, "hospitals-admin/" + id);
@@ -92,6 +97,10 @@ public class DoctorsAdminTests : ApiTest
 
         await Admin(HttpMethod.Put, "doctors-admin/" + id, new { name = "Dr Li", hospitalId, departmentId, content = "cv2" });
         Assert.Equal("cv2", (await Admin(HttpMethod.Get, "doctors-admin/" + id)).GetProperty("content").GetString());
+
+        var withoutInfo = Id(await Json(HttpMethod.Post, "doctors", new { name = "Dr Zhao", hospitalId }));
+        Assert.NotEqual(1, (await Json(HttpMethod.Put, "doctors-admin/" + withoutInfo, new { name = "Dr Sun", hospitalId })).GetProperty("status").GetInt32());
+        Assert.Equal("Dr Zhao", (await Json(HttpMethod.Get, "doctors/" + withoutInfo)).GetProperty("name").GetString());
 
         await Admin(HttpMethod.Delete, "doctors-admin/" + id);
         Assert.Equal(3, (await Json(HttpMethod.Get, "doctors-admin/" + id)).GetProperty("status").GetInt32());

@@ -141,6 +141,7 @@ namespace QuaviNia.XTime.Admin.Hospital
             }
             catch (Exception ex)
             {
+                await CurrentUnitOfWork.RollbackAsync().ConfigureAwait(false);
                 response.Message = ex.Message;
             }
 
@@ -186,6 +187,7 @@ namespace QuaviNia.XTime.Admin.Hospital
             }
             catch (Exception ex)
             {
+                await CurrentUnitOfWork.RollbackAsync().ConfigureAwait(false);
                 response.Message = ex.Message;
             }
 
@@ -217,6 +219,7 @@ namespace QuaviNia.XTime.Admin.Hospital
             }
             catch (Exception ex)
             {
+                await CurrentUnitOfWork.RollbackAsync().ConfigureAwait(false);
                 response.Message = ex.Message;
             }
 

@@ -91,6 +91,7 @@ public HospitalsAdminAppService(IHospitalsRepository hospitalsRepository, Hospit
         }
         catch (Exception ex)
         {
+            await CurrentUnitOfWork.RollbackAsync();
             response.Message = ex.Message;
         }
         return response;
@@ -114,6 +115,7 @@ public HospitalsAdminAppService(IHospitalsRepository hospitalsRepository, Hospit
         }
         catch (Exception ex)
         {
+            await CurrentUnitOfWork.RollbackAsync();
             response.Message = ex.Message;
         }
         return response;
@@ -140,6 +142,7 @@ public HospitalsAdminAppService(IHospitalsRepository hospitalsRepository, Hospit
         }
         catch (Exception ex)
         {
+            await CurrentUnitOfWork.RollbackAsync();
             response.Message = ex.Message;
         }
         return response;
@@ -164,11 +167,8 @@ public HospitalsAdminAppService(IHospitalsRepository hospitalsRepository, Hospit
             if (input.CategoryId.HasValue && input.CategoryId != Guid.Empty)
             {
                 var categories = await _hospitalCategoriesRepository.GetListAsync(x => x.CategoryId == input.CategoryId);
-                if (categories.Any())
-                {
-                    var categoryHospitalIds = categories.Select(x => x.HospitalId).ToList();
-                    q = q.Where(x => categoryHospitalIds.Contains(x.Id));
-                }
+                var categoryHospitalIds = categories.Select(x => x.HospitalId).ToList();
+                q = q.Where(x => categoryHospitalIds.Contains(x.Id));
             }
 
             // Each WhereIf adds its condition only when the flag is true. A region id of zero or

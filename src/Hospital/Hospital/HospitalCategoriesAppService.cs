@@ -45,9 +45,9 @@ namespace QuaviNia.XTime.Hospital.Hospital
         protected override async Task<HospitalCategories> GetEntityByIdAsync(HospitalCategoriesKey id) => await AsyncExecuter.FirstOrDefaultAsync((await _repository.WithDetailsAsync()).Where(e => e.HospitalId == id.HospitalId && e.CategoryId == id.CategoryId  ));
 
         /// <summary>
-        /// Default order uses HospitalId only, so rows that share a hospital have no fixed order
+        /// Default order follows the whole key, so rows that share a hospital keep a fixed order
         /// across pages.
         /// </summary>
-        protected override IQueryable<HospitalCategories> ApplyDefaultSorting(IQueryable<HospitalCategories> query) => query.OrderBy(e => e.HospitalId);
+        protected override IQueryable<HospitalCategories> ApplyDefaultSorting(IQueryable<HospitalCategories> query) => query.OrderBy(e => e.HospitalId).ThenBy(e => e.CategoryId);
     }
 }
