@@ -151,13 +151,13 @@ public HospitalsAdminAppService(IHospitalsRepository hospitalsRepository, Hospit
     public virtual async Task<ResponseData<PagedResultDto<HospitalsPageDto>>> GetPageAsync(HospitalsPageRequestDto input)
     {
         ResponseData<PagedResultDto<HospitalsPageDto>> response = new ResponseData<PagedResultDto<HospitalsPageDto>>();
-        var input2 = new PagedAndSortedResultRequestDto();
+        var requestDto = new PagedAndSortedResultRequestDto();
         try
         {
             // PageSize maps to MaxResultCount, and the skip count is taken from the request's own
             // GetSkipCount.
-            input2.MaxResultCount = input.PageSize;
-            input2.SkipCount = input.GetSkipCount();
+            requestDto.MaxResultCount = input.PageSize;
+            requestDto.SkipCount = input.GetSkipCount();
             // Site is always filtered, even when SiteId is at its default.
             var q = (await _hospitalsRepository.GetQueryableAsync())
                         .Where(x => x.SiteId == input.SiteId);
@@ -186,7 +186,7 @@ public HospitalsAdminAppService(IHospitalsRepository hospitalsRepository, Hospit
             // The total is counted on the fully filtered query before paging, so it reports all
             // matches and not just this page. Rows are loaded with ToList first and then mapped in
             // memory.
-            var list = q.PageBy(input2).ToList().Select(x => ObjectMapper.Map<Hospitals, HospitalsPageDto>(x)).ToList();
+            var list = q.PageBy(requestDto).ToList().Select(x => ObjectMapper.Map<Hospitals, HospitalsPageDto>(x)).ToList();
             response.Data = new PagedResultDto<HospitalsPageDto>(totalCount, list);
             response.Status = XTime.Enum.ResponseStatus.Success;
         }
