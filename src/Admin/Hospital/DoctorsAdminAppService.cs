@@ -230,14 +230,14 @@ namespace QuaviNia.XTime.Admin.Hospital
         {
             ResponseData<PagedResultDto<DoctorsPageDto>> response = new ResponseData<PagedResultDto<DoctorsPageDto>>();
 
-            var query = new PagedAndSortedResultRequestDto();
+            var requestDto = new PagedAndSortedResultRequestDto();
 
             try
             {
                 // PageSize and the skip count from GetSkipCount are copied into an ABP request
                 // object only so PageBy can use them.
-                query.MaxResultCount = input.PageSize;
-                query.SkipCount = input.GetSkipCount();
+                requestDto.MaxResultCount = input.PageSize;
+                requestDto.SkipCount = input.GetSkipCount();
 
                 // Both queries stay deferred until Count and ToList run, so the join, filters and
                 // paging all run as one database query rather than in memory.
@@ -248,22 +248,22 @@ namespace QuaviNia.XTime.Admin.Hospital
                 // Left join: a doctor whose DepartmentId matches no department still appears, with
                 // Departments null, so DepartmentName comes out null instead of the doctor being
                 // dropped.
-                var query1 =
+                var joinedQuery =
                     from hospitalDoctor in hospitalDoctors
-                    join hospitalDepartment in hospitalDepartments on hospitalDoctor.DepartmentId equals hospitalDepartment.Id into HDi
-                    from HDii in HDi.DefaultIfEmpty()
-                    select new { Doctors = hospitalDoctor, Departments = HDii };
+                    join hospitalDepartment in hospitalDepartments on hospitalDoctor.DepartmentId equals hospitalDepartment.Id into departmentGroup
+                    from department in departmentGroup.DefaultIfEmpty()
+                    select new { Doctors = hospitalDoctor, Departments = department };
 
                 //第二步：根据医院Id、关键字等进行查询（也可以在第一步进行）
-                var query2 = query1
+                var filteredQuery = joinedQuery
                     .WhereIf(input.HospitalId != null && input.HospitalId != Guid.Empty, x => x.Doctors.HospitalId == input.HospitalId)
                     .WhereIf(!string.IsNullOrEmpty(input.Keyword), x => x.Doctors.Name.Contains(input.Keyword));
 
                 // The total is counted after filtering but before paging, so it reports every
                 // matching doctor, not just the ones on this page.
-                var totalCount = query2.Count();
+                var totalCount = filteredQuery.Count();
                 //第三步：进行排序分页,取出list
-                var list = query2.PageBy(query)
+                var list = filteredQuery.PageBy(requestDto)
                                  .Select(x => new DoctorsPageDto
                                  {
                                      AppointmentType = x.Doctors.AppointmentType,
